@@ -18,9 +18,9 @@ namespace AJAXCore
 
         public void ConfigureServices(IServiceCollection services)
         {
-            services.AddDbContext<MyDBContext>(options => options.UseSqlServer(_configuration.GetConnectionString("DefaultConnection")), ServiceLifetime.Scoped);
+            services.AddDbContext<MyDBContext>(options => options.UseMySql(_configuration.GetConnectionString("DefaultConnection"), ServerVersion.Parse("10.11-mariadb")), ServiceLifetime.Scoped);
             services.AddScoped<IRepository, Repository>();
-            services.AddMvc();
+            services.AddMvc(options => options.EnableEndpointRouting = false);
         }
 
         public void Configure(IApplicationBuilder app, MyDBContext personContext, IHostingEnvironment env)
