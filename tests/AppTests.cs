@@ -77,6 +77,7 @@ namespace AJAXCore.Tests
         [Theory]
         [InlineData(2023, "JAN", 31)]
         [InlineData(2023, "APR", 30)]
+        [InlineData(2023, "MAY", 31)]
         [InlineData(2000, "FEB", 29)]
         [InlineData(1900, "FEB", 28)]
         [InlineData(2024, "FEB", 29)]

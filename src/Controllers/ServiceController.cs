@@ -50,7 +50,7 @@ namespace AJAXCore.Controllers
             if (year % 400 != 0) return false;
             return true;
         }
-        enum Month { JAN = 31, FEB =28, MAR = 31, APR = 30, May = 31, JUN = 30,
+        enum Month { JAN = 31, FEB =28, MAR = 31, APR = 30, MAY = 31, JUN = 30,
                      JUL = 31, AUG = 31, SEP = 30, OCT = 31, NOV = 30, DEC = 31};
         public IActionResult GetDays(int year, string sMonth)
         {
