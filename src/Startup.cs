@@ -23,9 +23,9 @@ namespace AJAXCore
             services.AddMvc(options => options.EnableEndpointRouting = false);
         }
 
-        public void Configure(IApplicationBuilder app, MyDBContext personContext, IHostingEnvironment env)
+        public void Configure(IApplicationBuilder app, MyDBContext dbContext, IHostingEnvironment env)
         {
-            personContext.Database.EnsureCreated();
+            dbContext.Database.EnsureCreated();
 
             app.UseStaticFiles();
 
